@@ -50,7 +50,7 @@ namespace Imagine
                 return;
 
             ImageCanvas.CaptureMouse();
-            this.Start = e.GetPosition(ImageCanvas);
+            this.Start = e.GetPosition(ImageBorder);
 
             // The offset at drag start; each move adds the pointer travel to it and keeps the
             // current scale.
@@ -62,7 +62,7 @@ namespace Imagine
         {
             if (ImageCanvas.IsMouseCaptured == true)
             {
-                Point position = e.MouseDevice.GetPosition(ImageCanvas);
+                Point position = e.MouseDevice.GetPosition(ImageBorder);
                 Matrix matrix = ImageCanvas.RenderTransform.Value;
                 matrix.OffsetX = Origin.X + (position.X - Start.X);
                 matrix.OffsetY = Origin.Y + (position.Y - Start.Y);
