@@ -41,9 +41,9 @@ namespace Imagine.Controllers
             {
                 this.ImageFilepath = imageSource;
                 this.ImageDirectory = Path.GetDirectoryName(imageSource);
-                // Only files directly in the folder with these extensions are listed, in the order
-                // the enumeration returns them.
-                this.AlbumImages = new List<String>(from s in Directory.EnumerateFiles(ImageDirectory, "*.*", SearchOption.TopDirectoryOnly) where (s.EndsWith(".jpg") || s.EndsWith(".png") || s.EndsWith(".bmp") || s.EndsWith(".jpeg") || s.EndsWith(".gif")) select s);
+                // Only files directly in the folder with these extensions, in any letter case, are
+                // listed, in the order the enumeration returns them.
+                this.AlbumImages = new List<String>(from s in Directory.EnumerateFiles(ImageDirectory, "*.*", SearchOption.TopDirectoryOnly) where (s.EndsWith(".jpg", StringComparison.OrdinalIgnoreCase) || s.EndsWith(".png", StringComparison.OrdinalIgnoreCase) || s.EndsWith(".bmp", StringComparison.OrdinalIgnoreCase) || s.EndsWith(".jpeg", StringComparison.OrdinalIgnoreCase) || s.EndsWith(".gif", StringComparison.OrdinalIgnoreCase)) select s);
                 // IndexOf compares full path strings, so ImageFilepath must match the enumerated
                 // form, which the caller gets from FileInfo.FullName. If it is not found the index
                 // is -1; next then wraps to 0 and previous to the last entry.
