@@ -13,11 +13,15 @@ namespace Imagine
             if (e.Args.Length > 0)
             {
                 FileInfo info = new FileInfo(e.Args[0]);
-                // A path that does not exist opens no window.
+                // A path that does not exist opens no window, so the program ends.
                 if (info.Exists == true)
                 {
                     MainController m = new MainController(info.FullName);
                     m.Show();
+                }
+                else
+                {
+                    this.Shutdown();
                 }
             }
             else
