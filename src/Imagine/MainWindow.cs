@@ -1,4 +1,3 @@
-using Imagine;
 using Imagine.Components.Button;
 using System.Windows;
 using System.Windows.Controls;

@@ -7,7 +7,6 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.IO;
-using Imagine.Controllers;
 
 namespace Imagine.Controllers
 {

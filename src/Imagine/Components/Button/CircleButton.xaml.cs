@@ -1,4 +1,3 @@
-using Imagine.Components.Button;
 using System;
 using System.Windows;
 using System.Windows.Controls;
