@@ -62,8 +62,7 @@ namespace Imagine.Controllers
             {
                 // A decoding failure is written to the console and the previous picture stays
                 // shown.
-                ImageSource imageSource = new ImageSourceConverter().ConvertFromString(ImageFilepath) as ImageSource;
-                MyWindow.ImageCanvas.Source = imageSource;
+                MyWindow.ImageCanvas.Source = new ImageSourceConverter().ConvertFromString(ImageFilepath) as ImageSource;
             }
             catch (Exception e)
             {
