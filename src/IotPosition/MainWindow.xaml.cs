@@ -24,7 +24,7 @@ namespace IMAGINE
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             // BaseDirectory ends with a backslash, so this keeps the folder path up to and
             // including it.
-            m_dir = string.Format("{0}", dir.Substring(0, dir.LastIndexOf("\\") + 1));
+            m_dir = dir.Substring(0, dir.LastIndexOf("\\") + 1);
 
             fileBmp = m_dir + "\\Termostato.bmp";
             fileIot = m_dir + "\\IOT2040_Position.txt";
