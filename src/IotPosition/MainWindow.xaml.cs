@@ -32,11 +32,11 @@ namespace IMAGINE
             // Caricamento immagine 
             if (File.Exists(fileBmp))
             {
-                BitmapImage bi3 = new BitmapImage();
-                bi3.BeginInit();
-                bi3.UriSource = new Uri(fileBmp);
-                bi3.EndInit();
-                imagine.Source = bi3;
+                BitmapImage bitmap = new BitmapImage();
+                bitmap.BeginInit();
+                bitmap.UriSource = new Uri(fileBmp);
+                bitmap.EndInit();
+                imagine.Source = bitmap;
 
                 // The list is created only when the bitmap exists; the click handler checks the
                 // same file before adding.
