@@ -20,7 +20,7 @@ namespace IMAGINE
         {
             InitializeComponent();
 
-            // Valorizzo nomi nomi dei file
+            // Valorizzo i nomi dei file
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             // BaseDirectory ends with a backslash, so this keeps the folder path up to and
             // including it.
